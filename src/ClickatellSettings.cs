@@ -3,12 +3,12 @@ namespace Platform.Sms
     /// <summary>
     /// Configuration values read by ClickatellService, including on each change notification.
     /// </summary>
-    public class ClickatellSettings
+    public class ClickatellSettings : IClickatellSettings
     {
-        public string WebAddress { get; }
-        public string Username { get; }
-        public string Password { get; }
-        public string ClientID { get; }
-        public string ApiID { get; }
+        public string WebAddress { get; set; }
+        public string Username { get; set; }
+        public string Password { get; set; }
+        public string ClientID { get; set; }
+        public string ApiID { get; set; }
     }
 }
