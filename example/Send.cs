@@ -7,5 +7,5 @@ using Microsoft.Extensions.DependencyInjection;
 using Platform.Sms;
 
 var configuration = new ConfigurationBuilder().AddCommandLine(args).Build();
-var services = new ServiceCollection().Configure<ClickatellSettings>(configuration).AddSingleton<ISmsService, ClickatellService>();
-await services.BuildServiceProvider().GetRequiredService<ISmsService>().SendMessage(configuration["To"], configuration["Text"]);
+await new ServiceCollection().Configure<ClickatellSettings>(configuration).AddSingleton<ISmsService, ClickatellService>()
+    .BuildServiceProvider().GetRequiredService<ISmsService>().SendMessage(configuration["To"], configuration["Text"]);

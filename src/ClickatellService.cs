@@ -45,8 +45,9 @@ namespace Platform.Sms
             uri.Query["api_id"] = _ApiID;
             uri.Query["to"] = number;
             uri.Query["text"] = message;
-            HttpClient http = new HttpClient();
-            var response = await http.GetAsync(uri.ToString());
+            using HttpClient http = new HttpClient();
+            using var response = await http.GetAsync(uri.ToString());
+            response.EnsureSuccessStatusCode();
             // The response body is read and discarded; failures surface only as exceptions.
             await response.Content.ReadAsStringAsync();
         }

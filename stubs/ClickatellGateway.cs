@@ -11,7 +11,7 @@ while (true)
     var context = listener.GetContext();
     var query = context.Request.QueryString;
     string answer = "ERR: 001, Authentication failed";
-    if (context.Request.HttpMethod == "GET" && query["user"] == args[1] && query["password"] == args[2] && query["api_id"] == args[3])
+    if (query["user"] == args[1] && query["password"] == args[2] && query["api_id"] == args[3])
     {
         answer = "ID: " + ++count;
         Console.WriteLine(query["to"] + ": " + query["text"]);

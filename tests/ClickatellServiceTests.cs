@@ -22,13 +22,14 @@ namespace Platform.Sms.Tests
                 .AddSingleton<ISmsService, ClickatellService>().BuildServiceProvider().GetRequiredService<ISmsService>();
         }
 
-        private async Task<string> Send()
+        private async Task<string> Send(int status = 200)
         {
             using var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:5731/");
             listener.Start();
             var send = _Sms.SendMessage("+44 1&2", "a b=c");
             var context = await listener.GetContextAsync();
+            context.Response.StatusCode = status;
             context.Response.Close();
             await send;
             return context.Request.RawUrl;
@@ -49,9 +50,10 @@ namespace Platform.Sms.Tests
         }
 
         [Fact]
-        public async Task ThrowsWhenNothingListens()
+        public async Task ThrowsOnFailure()
         {
             await Assert.ThrowsAsync<HttpRequestException>(() => _Sms.SendMessage("1", "x"));
+            await Assert.ThrowsAsync<HttpRequestException>(() => Send(500));
         }
     }
 }
